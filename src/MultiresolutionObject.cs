@@ -12,8 +12,8 @@ public class MultiresolutionObject : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 
-		x=800;
-		y=480; 
+		this.x=800;
+		this.y=480; 
 		Screen.orientation = ScreenOrientation.LandscapeLeft;
 		render = (SpriteRenderer)gameObject.GetComponent<SpriteRenderer>().renderer;
 		Vector3 scal = Camera.main.WorldToScreenPoint(render.transform.localScale);
