@@ -66,8 +66,9 @@ public class Way_Points : MonoBehaviour                 ///wolf walks with this 
 		// circling.
 		if ((transform.position - path.nodes[currentNodeIndex].transform.position).magnitude < 2.0)  /// check wolf is reaching the node so that switching happens 
 		{
+			// The last node of a path that is not circular ends the walk there.
+			if (currentNodeIndex == path.nodes.Length - 1) { follow = false; return; }
 			currentNodeIndex++; ///current node is waypoint1 , for further follow the waypoint2
-			// On the last node of a non-circular path this index runs past the array.
 			objectToMoveTowards = path.nodes[currentNodeIndex]; ///change the objecttomovetowards  to next path.nodes[1]
 		}
 		// Circular paths jump back to node 0 when reaching the last index, so the last node is
