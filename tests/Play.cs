@@ -30,8 +30,8 @@ static class Play
 	public static void Empty()
 	{
 		PlayerPrefs.DeleteAll();
-		Host.printed.Clear();
 		Host.Load("Empty");
+		Host.printed.Clear();
 	}
 
 	public static void Frames(float seconds)
