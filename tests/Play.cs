@@ -36,6 +36,6 @@ static class Play
 
 	public static void Frames(float seconds)
 	{
-		for (int i = 0; i < seconds / Host.step - 0.5f; i++) Host.Frame();
+		Runner.Run(new[] { "wait " + seconds.ToString(System.Globalization.CultureInfo.InvariantCulture) });
 	}
 }
