@@ -59,14 +59,15 @@ public static class Runner
 			GameObject target = GameObject.Find(w[1]);
 			if (target == null) return Missing(w[1]);
 			Vector2 at = target.transform.position;
+			Vector2 to = w[0] == "drag" ? new Vector2(at.x + Number(w[2]), at.y + Number(w[3])) : at;
+			int held = w[0] == "drag" ? Frames(Number(w[4])) : 0;
 			Touch(at, TouchPhase.Began);
 			if (w[0] == "drag")
 			{
-				at = new Vector2(at.x + Number(w[2]), at.y + Number(w[3]));
-				Touch(at, TouchPhase.Moved);
-				for (int i = Frames(Number(w[4])); i > 0 && !Host.quit; i--) Touch(at, TouchPhase.Stationary);
+				Touch(to, TouchPhase.Moved);
+				for (int i = held; i > 0 && !Host.quit; i--) Touch(to, TouchPhase.Stationary);
 			}
-			Touch(at, TouchPhase.Ended);
+			Touch(to, TouchPhase.Ended);
 			return true;
 		case "back":
 			Host.keysDown.Add(KeyCode.Escape);
