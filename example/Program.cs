@@ -58,11 +58,12 @@ public static class Runner
 		case "drag":
 			GameObject target = GameObject.Find(w[1]);
 			if (target == null) return Missing(w[1]);
+			bool drag = w[0] == "drag";
 			Vector2 at = target.transform.position;
-			Vector2 to = w[0] == "drag" ? new Vector2(at.x + Number(w[2]), at.y + Number(w[3])) : at;
-			int held = w[0] == "drag" ? Frames(Number(w[4])) : 0;
+			Vector2 to = drag ? new Vector2(at.x + Number(w[2]), at.y + Number(w[3])) : at;
+			int held = drag ? Frames(Number(w[4])) : 0;
 			Touch(at, TouchPhase.Began);
-			if (w[0] == "drag")
+			if (drag)
 			{
 				Touch(to, TouchPhase.Moved);
 				for (int i = held; i > 0 && !Host.quit; i--) Touch(to, TouchPhase.Stationary);

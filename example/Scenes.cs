@@ -213,12 +213,13 @@ public static class Scenes
 		s.levelComplete = Off(Make("levelComplete", null, 400, 300));
 		Make("LevelComplete", null, 400, 200);
 		s.buttons = Make("buttons", null, 0, 0);
-		foreach (string name in new[] { "mainMenuButton", "restartButton", "nextButton" })
+		string[] buttons = { "mainMenuButton", "restartButton", "nextButton" };
+		for (int i = 0; i < buttons.Length; i++)
 		{
-			GameObject button = Make(name, s.buttons, name == "nextButton" ? 500 : name == "restartButton" ? 300 : 100, 80);
+			GameObject button = Make(buttons[i], s.buttons, 100 + 200 * i, 80);
 			button.AddComponent<Collider>();
 			button.AddComponent<BtnScript>();
-			Set(s, name, button);
+			Set(s, buttons[i], button);
 		}
 		s.center_button_place = Make("center_button_place", null, 400, 80);
 		s.loading = Off(Make("loading", null, 400, 240));

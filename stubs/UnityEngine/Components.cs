@@ -29,7 +29,7 @@ namespace UnityEngine
 	public class AudioSource : Behaviour
 	{
 		public AudioClip clip;
-		public void Play() { if (clip != null) Host.Print("Sound: " + clip.name); }
+		public void Play() { PlayOneShot(clip); }
 		public void PlayOneShot(AudioClip clip) { PlayOneShot(clip, 1); }
 		public void PlayOneShot(AudioClip clip, float volumeScale) { if (clip != null) Host.Print("Sound: " + clip.name); }
 	}
