@@ -24,16 +24,15 @@ public class GameTimer : MonoBehaviour {
 	
 	Rect timebar_rect;
 	
-	public GameTimer()
+	void Awake()
 	{
-		// Textures load in the constructor; the serialized fields are filled in afterwards by
-		// Unity.
+		// Textures load here, after Unity has filled in the serialized fields.
 		texture_gameplay_timebar_clock = (Texture2D)Resources.Load("GamePlay/timebar_clock",typeof(Texture2D));
 		texture_gameplay_timebar = (Texture2D)Resources.Load("GamePlay/timebar",typeof(Texture2D));
 		texture_gameplay_timerbar_back = (Texture2D)Resources.Load("GamePlay/timebar_back",typeof(Texture2D));
 		
 		timebar_rect = new Rect (Utils.getX (525), Utils.getY (25), 
-		                         Utils.getX (texture_gameplay_timebar.width), Utils.getX (texture_gameplay_timebar.height));
+		                         Utils.getX (texture_gameplay_timebar.width), Utils.getY (texture_gameplay_timebar.height));
 	}
 	
 	public void ResetTime()

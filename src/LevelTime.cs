@@ -39,7 +39,7 @@ public class LevelTime : MonoBehaviour
 		{
 			newTime += (int)minutes + ":";
 		}
-			newTime += (int)seconds;			
+			newTime += ((int)seconds).ToString(newTime == string.Empty ? "0" : "00");			
 		textMesh.text = newTime;
 		}
 	}

@@ -62,7 +62,7 @@ public class Lion : MonoBehaviour {
 	
 	public void JumbButton_OnClick(GameObject sender)
 	{		
-		if(moveJoystick.joystickEnabled == true)
+		if(moveJoystick.joystickEnabled == true && character.isGrounded)
 		{
 		moveDirection.y = jumpSpeed;
 		
@@ -111,14 +111,18 @@ public class Lion : MonoBehaviour {
 		
 			
 		
-		if(Input.GetButtonDown("Jump")){
+		if(Input.GetButtonDown("Jump") && character.isGrounded){
 			moveDirection.y = jumpSpeed;
 			Animal_Object.animation.CrossFade("A_jump_all"); 
 		}
 		 
 		
-		// Vertical velocity drops by 13 units per second each second, and Move applies it after
-		// SimpleMove has handled horizontal motion.
+		// Vertical velocity drops by 13 units per second each second, from 0 on the ground, and
+		// Move applies it after SimpleMove has handled horizontal motion.
+		if(character.isGrounded && moveDirection.y < 0)
+		{
+			moveDirection.y = 0;
+		}
 		moveDirection.y -= 13f * Time.deltaTime;
 		
 		 character.Move(moveDirection * Time.deltaTime);

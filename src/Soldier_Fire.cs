@@ -37,13 +37,13 @@ public class Soldier_Fire : MonoBehaviour {
 		{
 			// A new Delay coroutine starts every frame inside the radius; chek keeps the shot to
 			// one.
-			StartCoroutine(Delay());
+			StartCoroutine("Delay");
 			
 		}
 		else
 		{
 			
-			 StopCoroutine(Delay());
+			 StopCoroutine("Delay");
 		}
 		
 	}

@@ -59,6 +59,13 @@ public class GamePlayTests
 		printed.Clear();
 		Runner.Run(new[] { "tap JumpButton" });
 		Assert.Contains("Animation: Animal_Object plays A_jump_all", printed);
+
+		// Off a ledge after a long stand, the fall starts slow.
+		Transform cat = Play.Obj("cat").transform;
+		Play.Frames(2);
+		cat.position = new Vector3(0, 10, 0);
+		Play.Frames(0.02f);
+		Assert.True(cat.position.y > 9.9f);
 	}
 
 	[Fact]
@@ -155,7 +162,10 @@ public class GamePlayTests
 	[Fact]
 	public void SoldierShootsTheCatWithinItsRadius()
 	{
-		var printed = Play.Run(Then("drag joyStick 0 3 2", "wait 3"));
+		var printed = Play.Run(Then("drag joyStick 0 3 2.6", "drag joyStick 0 -3 0.8", "wait 4"));
+		Assert.DoesNotContain("Sound: gunshot", printed);
+
+		printed = Play.Run(Then("drag joyStick 0 3 2", "wait 3"));
 		Assert.DoesNotContain("Sound: gunshot", printed);
 		Runner.Run(new[] { "drag joyStick 0 3 0.9", "wait 1" });
 		Assert.DoesNotContain("Sound: gunshot", printed);

@@ -110,6 +110,9 @@ namespace UnityEngine
 
 	public class CharacterController : Collider
 	{
+		// The ground is the plane y = 0.
+		public bool isGrounded { get; private set; }
+
 		public bool SimpleMove(Vector3 speed)
 		{
 			Move(new Vector3(speed.x, 0, speed.z) * Time.deltaTime);
@@ -120,6 +123,7 @@ namespace UnityEngine
 		{
 			Vector3 p = transform.position + motion;
 			if (p.y < 0) p.y = 0;
+			isGrounded = p.y == 0;
 			transform.position = p;
 		}
 	}

@@ -2,6 +2,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Reflection;
 
 namespace UnityEngine
 {
@@ -170,22 +171,31 @@ namespace UnityEngine
 
 		internal override void Begin() { Host.Send(this, "Start", null); }
 
-		public void StartCoroutine(IEnumerator routine)
+		public void StartCoroutine(IEnumerator routine) { Run(routine, null); }
+
+		// Only what was started by name can be stopped by that name.
+		public void StartCoroutine(string methodName)
 		{
-			Routine r = new Routine { body = routine, frame = Host.frame };
-			routines.Add(r);
-			r.Advance();
+			Run((IEnumerator)GetType().GetMethod(methodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).Invoke(this, null), methodName);
 		}
 
-		public void StopCoroutine(IEnumerator routine)
+		public void StopCoroutine(string methodName)
 		{
-			routines.RemoveAll(r => r.body == routine);
+			routines.RemoveAll(r => r.name == methodName);
+		}
+
+		void Run(IEnumerator body, string name)
+		{
+			Routine r = new Routine { body = body, name = name, frame = Host.frame };
+			routines.Add(r);
+			r.Advance();
 		}
 	}
 
 	class Routine
 	{
 		public IEnumerator body;
+		public string name;
 		public float at;
 		public int frame;
 		public bool done;
