@@ -111,7 +111,7 @@ namespace UnityEngine
 	public class CharacterController : Collider
 	{
 		// The ground is the plane y = 0.
-		public bool isGrounded { get; private set; }
+		public bool isGrounded { get { return transform.position.y == 0; } }
 
 		public bool SimpleMove(Vector3 speed)
 		{
@@ -123,7 +123,6 @@ namespace UnityEngine
 		{
 			Vector3 p = transform.position + motion;
 			if (p.y < 0) p.y = 0;
-			isGrounded = p.y == 0;
 			transform.position = p;
 		}
 	}
