@@ -259,12 +259,12 @@ public class GamePlay : MonoBehaviour {
 	{
 		// Sounds are chosen by the object's exact name, not its tag; unlisted names return null
 		// and play no second sound.
-		string tagname = obj.transform.name;
+		string objectName = obj.transform.name;
 
 		
 		AudioClip audioClip=null;
 		
-		switch(tagname)
+		switch(objectName)
 		{
 		case "LivingRoom_Book_Green":
 		{
