@@ -187,10 +187,10 @@ public class Lion : MonoBehaviour {
 	
 	public bool CheckRaycasting()
 	{
-		Vector3 forward = new Vector3(transform.position.x,transform.position.y+0.1f,transform.position.z);
-		Debug.DrawRay(forward,transform.forward* 0.5f, Color.red);
+		Vector3 rayOrigin = new Vector3(transform.position.x,transform.position.y+0.1f,transform.position.z);
+		Debug.DrawRay(rayOrigin,transform.forward* 0.5f, Color.red);
 		
-		if (Physics.Raycast (forward, transform.TransformDirection(Vector3.forward),out hit, 0.5f)) 
+		if (Physics.Raycast (rayOrigin, transform.TransformDirection(Vector3.forward),out hit, 0.5f)) 
 		{
 			
 			 Debug.Log("Corocdile_ray hit object:"+hit.transform.name);
@@ -214,10 +214,10 @@ public class Lion : MonoBehaviour {
 	{
 		// The ray starts 0.45 above the pivot and reaches 2.5 down. The "water" tag match is
 		// case-sensitive.
-		Vector3 forward = new Vector3(transform.position.x,transform.position.y+0.45f,transform.position.z);
+		Vector3 rayOrigin = new Vector3(transform.position.x,transform.position.y+0.45f,transform.position.z);
 	
 		
-		if (Physics.Raycast (forward, transform.TransformDirection(Vector3.down),out hit, 2.5f)) 
+		if (Physics.Raycast (rayOrigin, transform.TransformDirection(Vector3.down),out hit, 2.5f)) 
 		{
 			
 			 Debug.Log("ray hit object:"+hit.transform.name);
