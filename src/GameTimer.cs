@@ -19,7 +19,7 @@ public class GameTimer : MonoBehaviour {
 	private double start_paused_seconds = -1;
 	private double paused_seconds = -1;
 
-	private float offsetx;
+	private float pixelsPerSecond;
 	public Texture2D texture_gameplay_timebar_clock,texture_gameplay_timebar,texture_gameplay_timerbar_back;
 	
 	Rect timebar_rect;
@@ -44,7 +44,7 @@ public class GameTimer : MonoBehaviour {
 	{     
 		GUI.depth=2;
 		DrawBackground(520,20,texture_gameplay_timerbar_back,-5,-5);
-		DrawTimeBarBackground (525, 25, texture_gameplay_timebar, -5, -5);  
+		DrawTimeBar (525, 25, texture_gameplay_timebar, -5, -5);  
 		DrawBackground(445,0,texture_gameplay_timebar_clock,-10,-10);		
 	}
 	
@@ -61,17 +61,17 @@ public class GameTimer : MonoBehaviour {
 	}
 	
 	
-	private void DrawTimeBarBackground(float x,float y,Texture2D texture_, float offsetX, float offsetY)
+	private void DrawTimeBar(float x,float y,Texture2D texture_, float offsetX, float offsetY)
 	{
 		offsetX = Utils.getX(texture_.width) * (offsetX / 100.0f);
 		offsetY = Utils.getY(texture_.height)  * (offsetY / 100.0f);
 		
 		if(!isPaused && isStarted)
 		{
-			// offsetx is pixels lost per second (texture width / duration): a 200-pixel bar over
+			// pixelsPerSecond is the texture width over the duration: a 200-pixel bar over
 			// 100 s loses 2 px/s and is empty at 100 s.
 			timebar_rect.width = Utils.getX (texture_gameplay_timebar.width) - 
-				Utils.getX (offsetx) * (float)(Time.timeSinceLevelLoad - start - paused_seconds);	
+				Utils.getX (pixelsPerSecond) * (float)(Time.timeSinceLevelLoad - start - paused_seconds);	
 		}
 		
 		GUI.DrawTexture(timebar_rect, texture_);
@@ -114,7 +114,7 @@ public class GameTimer : MonoBehaviour {
 	public void SetTimeDuration(float t)
 	{
 		timeDelay = t;
-		offsetx = texture_gameplay_timebar.width/ timeDelay;
+		pixelsPerSecond = texture_gameplay_timebar.width/ timeDelay;
 	}
 	
 	
