@@ -15,7 +15,7 @@ public class MultiresolutionObject : MonoBehaviour {
 		this.x=800;
 		this.y=480; 
 		Screen.orientation = ScreenOrientation.LandscapeLeft;
-		render = (SpriteRenderer)gameObject.GetComponent<SpriteRenderer>().renderer;
+		render = gameObject.GetComponent<SpriteRenderer>();
 		Vector3 scal = Camera.main.WorldToScreenPoint(render.transform.localScale);
 		float h = Screen.width;
 		float v = Screen.height;
